@@ -686,8 +686,6 @@ public class SubmarineControl : MonoBehaviour {
             {
                 DeepSumm = DeepSumm;
             }
-            // Shallow samples increment i twice: once here and once below.
-            i++;
         }
         else
         {
