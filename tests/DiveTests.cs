@@ -316,6 +316,7 @@ public class DiveTests : GameTest
         Program.Command("wait 10");
         Program.Command("SubmarineControl.EndParametrs");
         Assert.Equal("18", Text(control.textAverageDeep));
+        Assert.Equal(1 + (int)(SubmarineControl.Distance * 100 * (1 + Mathf.Sqrt(18f) / 3)), PlayerPrefs.GetInt("Money"));
     }
 
     [Fact]

@@ -74,6 +74,7 @@ public class HangarTests : GameTest
     public void LoadLevelShowsTheLoadingScreenThenStartsTheDive()
     {
         var menu = Find<MenuStartScript>();
+        PlayerPrefs.SetInt("Mode", 1);
         Program.Command("MenuStartScript.LoadLevel 0");
         Assert.True(menu.Load.activeSelf);
         Assert.Single(Enumerable.Range(1, 13), n => Field(menu, "Load" + n).activeSelf);
