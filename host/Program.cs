@@ -49,8 +49,15 @@ public static class Program
                 GameObject.Find(words[1]).GetComponent<Slider>().value = float.Parse(words[2], CultureInfo.InvariantCulture);
                 break;
             case "touch":
-                // A rock of the relief touches the hull.
-                var relief = UnityEngine.Object.FindObjectOfType<SubmarineControl>().Relief.GetComponent<Collider>();
+                // A rock of the relief touches the hull, only in a physics step: none runs while
+                // paused, and the depth mode hides the relief.
+                var control = UnityEngine.Object.FindObjectOfType<SubmarineControl>();
+                if (Time.timeScale == 0 || !control.Reliefobjects.activeSelf)
+                {
+                    Console.WriteLine("No rock can touch the hull now");
+                    break;
+                }
+                var relief = control.Relief.GetComponent<Collider>();
                 typeof(TriggerDetect).GetMethod("OnTriggerEnter", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(UnityEngine.Object.FindObjectOfType<TriggerDetect>(), new object[] { relief });
                 EngineLoop.EndFrame();
                 break;
