@@ -37,6 +37,7 @@ public class Ads : UnityEngine.MonoBehaviour
 
 
                 interstitial.Show();
+                RequestInterstitial();
             }
         }
     }

@@ -185,8 +185,8 @@ public class Air : MonoBehaviour
             BuySound.SetActive(false);
             BuySound.SetActive(true);
             PlayerPrefs.SetInt("Air", Numb);
-            PlayerPrefs.Save();
             PlayerPrefs.SetInt("Money", PlayerPrefs.GetInt("Money") - Price);
+            PlayerPrefs.Save();
             Init();
         }
     }

@@ -245,8 +245,8 @@ public class Battery : MonoBehaviour
 			// still active from an earlier purchase.
 			BuySound.SetActive(true);
             PlayerPrefs.SetInt("Battery", Numb);
-            PlayerPrefs.Save();
             PlayerPrefs.SetInt("Money", PlayerPrefs.GetInt("Money") - SScena);
+            PlayerPrefs.Save();
             Init();
         }
     }

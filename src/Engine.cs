@@ -240,8 +240,8 @@ public class Engine : MonoBehaviour
 			// Switching off and back on makes the sound object activate again on every purchase.
 			BuySound.SetActive(true);
             PlayerPrefs.SetInt("Engine", Numb);
-            PlayerPrefs.Save();
             PlayerPrefs.SetInt("Money", PlayerPrefs.GetInt("Money") - SScena);
+            PlayerPrefs.Save();
             Init();
         }
     }

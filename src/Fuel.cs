@@ -243,8 +243,8 @@ public class Fuel : MonoBehaviour
 			// left active before.
 			BuySound.SetActive(true);
             PlayerPrefs.SetInt("Fuel", Numb);
-            PlayerPrefs.Save();
             PlayerPrefs.SetInt("Money", PlayerPrefs.GetInt("Money") - SScena);
+            PlayerPrefs.Save();
             Init();
         }
     }

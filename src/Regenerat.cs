@@ -82,8 +82,8 @@ public class Regenerat : MonoBehaviour {
 			BuySound.SetActive(false);
 			BuySound.SetActive(true);
 			PlayerPrefs.SetInt("Regenerat", 1);
-			PlayerPrefs.Save();
 			PlayerPrefs.SetInt("Money", PlayerPrefs.GetInt("Money") - i);
+			PlayerPrefs.Save();
 			Init();
 		}
 	}

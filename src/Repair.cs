@@ -227,8 +227,8 @@ public class Repair : MonoBehaviour {
 			if (PlayerPrefs.GetInt("Repair") == 0) {
 				PlayerPrefs.SetInt("Repair", 1);
 			}
-			PlayerPrefs.Save();
 			PlayerPrefs.SetInt("Money", PlayerPrefs.GetInt("Money") - i);
+			PlayerPrefs.Save();
 			Init();
 		}
 	}

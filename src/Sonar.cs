@@ -226,8 +226,8 @@ public class Sonar : MonoBehaviour {
 			if (PlayerPrefs.GetInt("Sonar") == 0) {
 				PlayerPrefs.SetInt("Sonar", 1);
 			}
-			PlayerPrefs.Save();
 			PlayerPrefs.SetInt("Money", PlayerPrefs.GetInt("Money") - i);
+			PlayerPrefs.Save();
 			Init();
 		}
 	}

@@ -628,9 +628,12 @@ public class SubmarineControl : MonoBehaviour {
 
         if (!Engine && Speed > 0)
         {
-            // Coasting loses 0.05 plus 2% per tick. Nothing clamps at zero, so Speed can end
-            // slightly negative.
+            // Coasting loses 0.05 plus 2% per tick, and stops at zero.
             Speed = Speed - 0.05f - Speed / 50f;
+            if (Speed < 0)
+            {
+                Speed = 0;
+            }
         }
 
         // Speed is per hour and 7200 ticks make an hour at 20 ticks a second, so Speed is

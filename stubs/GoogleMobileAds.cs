@@ -1,5 +1,6 @@
 // Stand-in for the ad service (GoogleMobileAds.Api), which can't run here. No ad is fetched: an
-// interstitial is loaded once it is asked for, and showing it prints a line with its unit id.
+// interstitial is loaded once it is asked for, and showing it prints a line with its unit id and
+// uses it up, as a shown interstitial can't be shown again.
 using System;
 
 namespace GoogleMobileAds.Api
@@ -45,6 +46,7 @@ namespace GoogleMobileAds.Api
         public void Show()
         {
             Console.WriteLine("Interstitial " + adUnitId + " shown");
+            loaded = false;
         }
     }
 }
