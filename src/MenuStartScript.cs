@@ -142,20 +142,20 @@ public class MenuStartScript : MonoBehaviour
     public void Loading()
     {
         Load.SetActive(true);
-        int a = Random.Range(1, 14);
-        if(a==1) Load1.SetActive(true);
-        if (a == 2) Load2.SetActive(true);
-        if (a == 3) Load3.SetActive(true);
-        if (a == 4) Load4.SetActive(true);
-        if (a == 5) Load5.SetActive(true);
-        if (a == 6) Load6.SetActive(true);
-        if (a == 7) Load7.SetActive(true);
-        if (a == 8) Load8.SetActive(true);
-        if (a == 9) Load9.SetActive(true);
-        if (a == 10) Load10.SetActive(true);
-        if (a == 11) Load11.SetActive(true);
-        if (a == 12) Load12.SetActive(true);
-        if (a == 13) Load13.SetActive(true);
+        int rand = Random.Range(1, 14);
+        if(rand==1) Load1.SetActive(true);
+        if (rand == 2) Load2.SetActive(true);
+        if (rand == 3) Load3.SetActive(true);
+        if (rand == 4) Load4.SetActive(true);
+        if (rand == 5) Load5.SetActive(true);
+        if (rand == 6) Load6.SetActive(true);
+        if (rand == 7) Load7.SetActive(true);
+        if (rand == 8) Load8.SetActive(true);
+        if (rand == 9) Load9.SetActive(true);
+        if (rand == 10) Load10.SetActive(true);
+        if (rand == 11) Load11.SetActive(true);
+        if (rand == 12) Load12.SetActive(true);
+        if (rand == 13) Load13.SetActive(true);
     }
     
     public void TimerGo()

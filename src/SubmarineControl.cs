@@ -106,7 +106,7 @@ public class SubmarineControl : MonoBehaviour {
     public GameObject DeepSiren;
     public GameObject DeepSignal;
     bool DeepSirenBool = true;
-    bool K = true;
+    bool ReactorSirenBool = true;
     public float ReactorStopK = 0;
     public GameObject FinishPanel;
     public GameObject FinishSound;
@@ -376,7 +376,7 @@ public class SubmarineControl : MonoBehaviour {
 
         // Depth is read after the record check and relief scroll above, so those use the previous
         // tick's value.
-        deep = (Submarine.GetComponent<Transform>().transform.position.y);
+        deep = Submarine.transform.position.y;
 
 
         // The gap between -5 and -6 is a hysteresis band in which Under keeps its last value.
@@ -1058,14 +1058,14 @@ public class SubmarineControl : MonoBehaviour {
         {
             ReactorSiren.SetActive(true);
 
-            if (K == true)
+            if (ReactorSirenBool == true)
             {
-                K = false;
+                ReactorSirenBool = false;
                 ReactorSignal.SetActive(true);
             }
             else
             {
-                K = true;
+                ReactorSirenBool = true;
                 ReactorSignal.SetActive(false);
             }
         }
@@ -1094,7 +1094,7 @@ public class SubmarineControl : MonoBehaviour {
     /// </summary>
     public void FinishF()
     {
-        if (Distance > 100)
+        if (Distance > Finish)
         {
             FinishPanel2.SetActive(true);
             SetPause(true);
