@@ -52,7 +52,7 @@ public class UIUpdate : MonoBehaviour
 
 #endregion
 
-#region Kasco
+#region Korpus
 
         // Each hull level raises the depth limit and OxygenPerBallast together, e.g. level 3 gives
         // 200 depth and 0.2.
@@ -143,7 +143,7 @@ public class UIUpdate : MonoBehaviour
 
 #endregion
 
-#region Kisloroad
+#region Air
 
         // Oxygen is refilled to its new maximum for the same reason as fuel.
         if (PlayerPrefs.GetInt("Air") == 1)
